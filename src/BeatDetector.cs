@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BeatDetector : MonoBehaviour {
+
+	public int indiceCircles ;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class LeaderBoardScript : MonoBehaviour {
+
+	public void ShowLeaderBoard () {
+		Social.ShowLeaderboardUI () ;
+	}
+}

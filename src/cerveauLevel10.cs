@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class cerveauLevel10 : MonoBehaviour {
+
+	public bool activated ;
+}
