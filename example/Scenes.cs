@@ -16,7 +16,7 @@ public static class Scenes {
 	}
 
 	// A button that starts off, with a child that has a Button too.
-	static GameObject Button (string name) {
+	static GameObject MenuButton (string name) {
 		GameObject go = new GameObject (name, typeof(Button)) ;
 		GameObject child = new GameObject (name + "Text", typeof(Button)) ;
 		child.transform.SetParent (go.transform) ;
@@ -31,8 +31,8 @@ public static class Scenes {
 		new GameObject ("Fader", typeof(Image), typeof(faderScript)).GetComponent<Image> ().color = new Color (0f, 0f, 0f, 0f) ;
 		new GameObject ("Facebook", typeof(ShareFacebookScript)).GetComponent<ShareFacebookScript> ().lien = "https://example.com/game" ;
 		new GameObject ("Leaderboard", typeof(LeaderBoardScript)) ;
-		GameObject play = Button ("Play") ;
-		Button ("BackButton") ;
+		GameObject play = MenuButton ("Play") ;
+		MenuButton ("BackButton") ;
 		GameObject textpanel = new GameObject ("Textpanel", typeof(RectTransform), typeof(texteLevelSelectorScript)) ;
 		textpanel.transform.localScale = new Vector3 (0f, 0f, 0f) ;
 		GameObject cerveau = new GameObject ("Cerveau", typeof(RectTransform), typeof(Image), typeof(CrazyImageScript), typeof(BrainLevelSelectorMouvementScript)) ;
