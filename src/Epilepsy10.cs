@@ -39,6 +39,7 @@ public class Epilepsy10 : MonoBehaviour {
 	private bool activate1_55;
 	private bool activate2_36;
 	private bool activate2_10 ; 
+	private bool activate0_00, activate0_05, activate0_10, activate0_15 ;
 	void Start () {
 		beat.enabled = true ;
 		beat9.enabled = true ; 
@@ -51,25 +52,29 @@ public class Epilepsy10 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (Time.timeSinceLevelLoad < 1f) {
+		if (Time.timeSinceLevelLoad < 1f && activate0_00 == false) {
+			activate0_00 = true ; 
 			GameObject go = Instantiate (prefabText) as GameObject ;
 			go.transform.SetParent(GameObject.Find("Ui").transform) ; 
 			go.GetComponent<Text> ().text = "Are you ready for this ?";
 			Destroy (go, 3.3f);
 		}
-		if (Time.timeSinceLevelLoad > 5f && Time.timeSinceLevelLoad < 6f) {
+		if (Time.timeSinceLevelLoad > 5f && Time.timeSinceLevelLoad < 6f && activate0_05 == false) {
+			activate0_05 = true ; 
 			GameObject go = Instantiate (prefabText) as GameObject ;
 			go.transform.SetParent(GameObject.Find("Ui").transform) ; 
 			go.GetComponent<Text> ().text = "Think you can take it ? ";
 			Destroy (go, 3.3f);
 		}
-		if (Time.timeSinceLevelLoad > 10f && Time.timeSinceLevelLoad < 11f) {
+		if (Time.timeSinceLevelLoad > 10f && Time.timeSinceLevelLoad < 11f && activate0_10 == false) {
+			activate0_10 = true ; 
 			GameObject go = Instantiate (prefabText) as GameObject ;
 			go.transform.SetParent(GameObject.Find("Ui").transform) ; 
 			go.GetComponent<Text> ().text = "Welcome to the End.";
 			Destroy (go, 3.3f);
 		}
-		if (Time.timeSinceLevelLoad > 15f && Time.timeSinceLevelLoad < 16f) {
+		if (Time.timeSinceLevelLoad > 15f && Time.timeSinceLevelLoad < 16f && activate0_15 == false) {
+			activate0_15 = true ; 
 			GameObject go = Instantiate (prefabText) as GameObject ;
 			go.transform.SetParent(GameObject.Find("Ui").transform) ; 
 			go.GetComponent<Text> ().text = "Your mind is ours now.";
@@ -157,6 +162,7 @@ public class Epilepsy10 : MonoBehaviour {
 		if (Ortho == true) {
 			timerOrtho += Time.deltaTime ; 
 			if (timerOrtho > 0.5f) {
+				timerOrtho = 0f ;
 				cam.orthographicSize = Random.Range (5f, 6f);
 
 			}

@@ -135,7 +135,9 @@ public class GameTests {
 	public void Level10CuesFireAtTheirThresholds () {
 		Epilepsy10 e = Scenes.Level10 (200f) ;
 		Animator board = e.ScoreBoard.GetComponent<Animator> () ;
-		Engine.Run (21.9f) ;
+		Engine.Run (1f) ;
+		Assert.Equal (1, GameObject.Find ("Ui").transform.childCount) ;
+		Engine.Run (20.9f) ;
 		Assert.True (e.beat.enabled && e.beat9.enabled && !e.beat2.enabled) ;
 		Assert.False (e.ChangeBackground) ;
 		Engine.Run (0.2f) ;
@@ -151,7 +153,14 @@ public class GameTests {
 		Engine.Run (20f) ;
 		Assert.Equal (0f, e.transform.localPosition.x) ;
 		Assert.False (e.EpilepsyCat.GetComponent<SpriteRenderer> ().enabled) ;
-		Engine.Run (40.8f) ;
+		int sizeChanges = 0 ;
+		for (int i = 0 ; i < 60 ; i++) {
+			float size = e.GetComponent<Camera> ().orthographicSize ;
+			Engine.Frame (1f / 60f) ;
+			sizeChanges += e.GetComponent<Camera> ().orthographicSize != size ? 1 : 0 ;
+		}
+		Assert.InRange (sizeChanges, 1, 2) ;
+		Engine.Run (39.8f) ;
 		Assert.Null (GameObject.Find ("Rectangle(Clone)")) ;
 		Engine.Run (0.5f) ;
 		Assert.NotNull (GameObject.Find ("Rectangle(Clone)")) ;
