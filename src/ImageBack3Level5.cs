@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 public class ImageBack3Level5 : MonoBehaviour
 {
@@ -23,9 +22,8 @@ public class ImageBack3Level5 : MonoBehaviour
 		g.transform.localPosition = g.transform.localPosition + new Vector3 (0, 0, 1f);
 		g.GetComponent<Animator> ().enabled = false;
 		if (g.transform.localScale.x < 0.5f) {
-			List<GameObject> images = new List<GameObject> (GameObject.FindGameObjectsWithTag ("ImageBack3"));
 			bool right = true;
-			foreach (GameObject image in images) {
+			foreach (GameObject image in GameObject.FindGameObjectsWithTag ("ImageBack3")) {
 				right = !right;
 				image.GetComponent<Animator> ().enabled = true;
 				image.GetComponent<Animator> ().SetBool ("right", right);
